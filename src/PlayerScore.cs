@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class playerScore : MonoBehaviour {
+
+	public TextMesh GuiText;
+	
+	void Update () {
+	
+	}
+	
+	void OnGUI()
+	{
+	GuiText.text = Enemy.CarPassed.ToString();
+	}
+}
