@@ -1,0 +1,81 @@
+// Stands in for the Unity engine: the values that the scripts use.
+namespace UnityEngine {
+
+	public struct Vector2 {
+		public float x, y;
+
+		public Vector2 (float x, float y) {
+			this.x = x;
+			this.y = y;
+		}
+
+		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
+		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
+		public static Vector2 operator * (Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+		public static implicit operator Vector3 (Vector2 v) { return new Vector3(v.x, v.y, 0); }
+		public static implicit operator Vector2 (Vector3 v) { return new Vector2(v.x, v.y); }
+	}
+
+	public struct Vector3 {
+		public float x, y, z;
+
+		public Vector3 (float x, float y, float z) {
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
+		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
+		public static Vector3 operator * (Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+	}
+
+	public struct Quaternion {
+		public static Quaternion identity = new Quaternion();
+	}
+
+	public struct Color {
+		public float r, g, b, a;
+
+		public Color (float r, float g, float b) {
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			a = 1;
+		}
+
+		public static Color red { get { return new Color(1, 0, 0); } }
+		public static Color green { get { return new Color(0, 1, 0); } }
+		public static Color white { get { return new Color(1, 1, 1); } }
+
+		public override string ToString () { return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")"; }
+	}
+
+	public struct Rect {
+		public float x, y, width, height;
+
+		public Rect (float x, float y, float width, float height) {
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
+
+		public bool Contains (Vector2 point) {
+			return point.x >= x && point.x <= x + width && point.y >= y && point.y <= y + height;
+		}
+	}
+
+	public struct Bounds {
+		public Vector3 center, size;
+
+		public Bounds (Vector3 center, Vector3 size) {
+			this.center = center;
+			this.size = size;
+		}
+
+		public Vector3 extents { get { return size * 0.5f; } }
+		public Vector3 min { get { return center - extents; } }
+		public Vector3 max { get { return center + extents; } }
+	}
+}
