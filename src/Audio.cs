@@ -6,10 +6,10 @@ public class Audio : MonoBehaviour {
 
 	void  Start (){
 	
-		player = (GameObject.Find("Player") as GameObject);
-		main_Camera = (GameObject.Find("Main Camera") as GameObject);
-		Time_Left = (GameObject.Find("Main Camera/Time GUI") as GameObject);
-		countDown = (GameObject.Find("CountDown") as GameObject);
+		player = GameObject.Find("Player");
+		main_Camera = GameObject.Find("Main Camera");
+		Time_Left = GameObject.Find("Main Camera/Time GUI");
+		countDown = GameObject.Find("CountDown");
 	}
 	
 	void  Update (){

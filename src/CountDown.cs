@@ -17,7 +17,7 @@ public class CountDown : MonoBehaviour {
 		AudioStatus = false;
 		AudioPause = false;
 		
-		player = (GameObject.Find("Player") as GameObject);
+		player = GameObject.Find("Player");
 	}
 	
 	void  Update (){
