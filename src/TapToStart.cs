@@ -12,7 +12,7 @@ public class TapToStart : MonoBehaviour {
 	
 	void Update () {
 		
-		if (flag && Input.GetMouseButtonDown(0) && flag) 
+		if (flag && Input.GetMouseButtonDown(0)) 
 		{
 		flag=false;
 		Time.timeScale = 1;
