@@ -3,7 +3,7 @@ using UnityEngine;
 public class Player : MonoBehaviour {
 	
 	private GameObject cameraMain;
-	private GameObject switcPoint;
+	private GameObject switchPoint;
 	private float Road_Width;
 	private bool Switch_1;
 	private bool Switch_2;
@@ -11,7 +11,7 @@ public class Player : MonoBehaviour {
 	private bool HeadOn;
 	private bool SideWay;
 	private bool ButtonPress;
-	private bool TriggerButtonCheak = false;
+	private bool TriggerButtonCheck = false;
 	private Vector2 amtToMove;
 	public GameObject Road_1;
 	public GameObject Road_2;
@@ -34,7 +34,7 @@ public class Player : MonoBehaviour {
 		
 		playerSpeed = 0;
 		cameraMain = GameObject.Find ("Main Camera");
-		switcPoint = GameObject.Find ("Main Camera/SwitchPoint");
+		switchPoint = GameObject.Find ("Main Camera/SwitchPoint");
 		Road_Width = (Road_2.transform.position.y - Road_1.transform.position.y)/2;
 		
 		CollisionSparks.particleEmitter.emit = false;
@@ -68,7 +68,7 @@ public class Player : MonoBehaviour {
 				audio.Stop();
 			}
 			cameraMain.transform.position = new Vector3(cameraMain.transform.position.x, transform.position.y + 4, cameraMain.transform.position.z);
-			RoadReptear();
+			RoadRepeater();
 			
 			if(flag)
 			{
@@ -91,7 +91,7 @@ public class Player : MonoBehaviour {
 	
 	void FixedUpdate () 
 	{
-		TriggerButtonCheak = false;
+		TriggerButtonCheck = false;
 		Vector2 location = new Vector2();
 		if(CountDown.gameStart)
 		{
@@ -101,7 +101,7 @@ public class Player : MonoBehaviour {
 			location.x = -location.x;
 			xPosition = -xPosition;
 			ButtonPress = false;
-			TriggerButtonCheak = true;
+			TriggerButtonCheck = true;
 		}
 		else
 		{
@@ -120,9 +120,9 @@ public class Player : MonoBehaviour {
 		}
 	}
 	
-	void RoadReptear ()
+	void RoadRepeater ()
 	{
-		if (Road_1.transform.position.y + Road_Width <= switcPoint.transform.position.y && Switch_1 == false)
+		if (Road_1.transform.position.y + Road_Width <= switchPoint.transform.position.y && Switch_1 == false)
 		{
 			Vector3 Road_1_Pos = Road_1.transform.position;
 			Road_1_Pos.y = Road_1_Pos.y + 6 * Road_Width;
@@ -131,7 +131,7 @@ public class Player : MonoBehaviour {
 			Switch_2 = false;
 			Switch_3 = false;
 		}
-		else if(Road_2.transform.position.y + Road_Width <= switcPoint.transform.position.y && Switch_2 == false)
+		else if(Road_2.transform.position.y + Road_Width <= switchPoint.transform.position.y && Switch_2 == false)
 		{
 			Vector3 Road_2_Pos = Road_2.transform.position;
 			Road_2_Pos.y = Road_2_Pos.y + 6 * Road_Width;
@@ -140,7 +140,7 @@ public class Player : MonoBehaviour {
 			Switch_2 = true;
 			Switch_3 = false;
 		}
-		else if(Road_3.transform.position.y + Road_Width <= switcPoint.transform.position.y && Switch_3 == false)
+		else if(Road_3.transform.position.y + Road_Width <= switchPoint.transform.position.y && Switch_3 == false)
 		{
 			Vector3 Road_3_Pos = Road_3.transform.position;
 			Road_3_Pos.y = Road_3_Pos.y + 6 * Road_Width;
@@ -198,7 +198,7 @@ public class Player : MonoBehaviour {
 				HeadOn = false;
 				SideWay = true;
 			}
-			if(HeadOn && TriggerButtonCheak== false)
+			if(HeadOn && TriggerButtonCheck== false)
 			{
 			CollisionSparks.particleEmitter.emit = true;
 			Vector3 CollisionPos = CollisionSparks.transform.position;
@@ -207,7 +207,7 @@ public class Player : MonoBehaviour {
 			CollisionSparks.transform.position = CollisionPos;
 			playerSpeed = other.gameObject.rigidbody2D.velocity.y;
 			}
-			else if(SideWay && TriggerButtonCheak == false)
+			else if(SideWay && TriggerButtonCheck == false)
 			{
 			CollisionSparks.particleEmitter.emit = true;
 			Vector3 CollisionPos = CollisionSparks.transform.position;
@@ -221,7 +221,7 @@ public class Player : MonoBehaviour {
 			}
 			}
 		}
-		if(HeadOn && TriggerButtonCheak ==true)
+		if(HeadOn && TriggerButtonCheck ==true)
 		{
 			Vector2 location = rigidbody2D.position;
 			location.x = -other.gameObject.rigidbody2D.position.x;
@@ -229,7 +229,7 @@ public class Player : MonoBehaviour {
 			rigidbody2D.position = location;
 			HeadOn = false;
 		}
-		else if(SideWay && TriggerButtonCheak == true)
+		else if(SideWay && TriggerButtonCheck == true)
 		{
 			Vector2 location = rigidbody2D.position;
 			location.x = -other.gameObject.rigidbody2D.position.x;
