@@ -20,7 +20,7 @@ public class ButtonAction : MonoBehaviour {
 	public GameObject Title;
 	public GameObject Mode_Title;
 	public GameObject Audio;
-	bool animinateExit;
+	bool animateExit;
 	public GameObject ExitPop;
 	public Sprite[] ExitImages;
 	
@@ -56,7 +56,7 @@ public class ButtonAction : MonoBehaviour {
 			
 			ExitCount = 0;
 			i = 0;
-			animinateExit = false;
+			animateExit = false;
 			ExitPop.GetComponent<SpriteRenderer>().renderer.enabled = false;
 			
 			Switch_BG_2 = false;
@@ -118,19 +118,19 @@ public class ButtonAction : MonoBehaviour {
 				
 				ScrollSetting.ScrollUp = true;
 				
-				Vector3 Text = SettingBG.transform.localScale;
+				Vector3 Scale = SettingBG.transform.localScale;
 				
-				Text.y +=0.02f;
-				Text.x =0.19f;
-				SettingBG.transform.localScale = Text;
+				Scale.y +=0.02f;
+				Scale.x =0.19f;
+				SettingBG.transform.localScale = Scale;
 			
-				Vector3 Text_2 = SettingBG.transform.position;
+				Vector3 Position = SettingBG.transform.position;
 				
-				Text_2.x =0.86f;
-				Text_2.y +=0.0068f;
-				SettingBG.transform.position = Text_2;
+				Position.x =0.86f;
+				Position.y +=0.0068f;
+				SettingBG.transform.position = Position;
 				
-				if(Text.y >= 0.19f){
+				if(Scale.y >= 0.19f){
 					HelpButton.gameObject.transform.position = new Vector3(0.86f,0.47f,2.5f);
 					
 				}
@@ -145,28 +145,28 @@ public class ButtonAction : MonoBehaviour {
 			if(SettingBG.transform.localScale.y > 0){
 				ScrollSetting.ScrollUp = true;
 				Audio.transform.position = new Vector3(-1.27f,0.725f,0);	
-				Vector3 Text = SettingBG.transform.localScale;
+				Vector3 Scale = SettingBG.transform.localScale;
 				
-				Text.y -=0.02f;
-				Text.x =0.19f;
-				SettingBG.transform.localScale = Text;
+				Scale.y -=0.02f;
+				Scale.x =0.19f;
+				SettingBG.transform.localScale = Scale;
 			
-				Vector3 Text_2 = SettingBG.transform.position;
+				Vector3 Position = SettingBG.transform.position;
 				
-				Text_2.x =0.86f;
-				Text_2.y -=0.0068f;
-				SettingBG.transform.position = Text_2;
+				Position.x =0.86f;
+				Position.y -=0.0068f;
+				SettingBG.transform.position = Position;
 				
-				if(Text.y <= 0.19f){
+				if(Scale.y <= 0.19f){
 					HelpButton.gameObject.transform.position = new Vector3(-0.86f,0.47f,2.5f);
 				}
 			}
 			else {
 				ScrollSetting.ScrollUp = false;
-				Vector3 Text = SettingBG.transform.localScale;
-				Text.x = 0;
+				Vector3 Scale = SettingBG.transform.localScale;
+				Scale.x = 0;
 				
-				SettingBG.transform.localScale = Text;
+				SettingBG.transform.localScale = Scale;
 				taskComplete = false;
 				HelpButton.gameObject.transform.position = new Vector3(-0.86f,0.47f,2.5f);
 			}
@@ -195,7 +195,7 @@ public class ButtonAction : MonoBehaviour {
 			
 		}
 		
-		if(animinateExit){
+		if(animateExit){
 			
 			ExitPop.GetComponent<SpriteRenderer>().sprite = ExitImages[i/10];
 			
@@ -205,7 +205,7 @@ public class ButtonAction : MonoBehaviour {
 		
 				ExitPop.GetComponent<SpriteRenderer>().renderer.enabled = false;
 		
-				animinateExit = false;
+				animateExit = false;
 			}
 		}
 	}
@@ -292,6 +292,6 @@ public class ButtonAction : MonoBehaviour {
 		Time.timeScale = 1;
 		yield return new WaitForSeconds(1);
 		
-		animinateExit = true;
+		animateExit = true;
 	}
 }
